@@ -153,7 +153,7 @@ public class MySceneManager : MonoBehaviour
 
                     isLevelOver = true;
                     isLevelComplete = true;
-
+                    _Gui.LevelWon();
                 }
             }
 
@@ -205,6 +205,8 @@ public class MySceneManager : MonoBehaviour
         PlayerPrefs.SetInt("PlayerPoints", _scoreManager.GetPoints());
         if (isLevelComplete) {
             SceneManager.SetLastScene(Application.loadedLevelName, Application.loadedLevel);
+            // The main menu opens levels by these per-scene flags.
+            PlayerPrefs.SetInt(Application.loadedLevelName, 1);
             // MaxLevel is the build index of the next level; it only increases, so replaying an
             // old level never lowers it.
             if (Application.loadedLevel >= PlayerPrefs.GetInt("MaxLevel", 0)) {
