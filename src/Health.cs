@@ -100,7 +100,7 @@ public class Health : MonoBehaviour
 
 
     // Called when a bullet hits this enemy
-    void ApplyDamage(int damage)
+    void ApplyDamage(float damage)
     {
         // Take damage from received value
         _health -= damage;

@@ -38,12 +38,12 @@ public class ResetTarget : MonoBehaviour
 		void ResetTargets ()
 		{
 
-				// Cars only start following while the shared count is at or under the limit; this
-				// class decrements that count but never raises it.
+				// Cars only start following while the shared count is at or under the limit.
 				if (mainTarget != null	// if the main target exists
 						&& !imFollowing				// and this car is not already following the player
 						&& MySceneManager.numberOfCarsFollowing <=NumberOfCarsToFollow) {						
 						AiController.SetTarget (mainTarget);
+						MySceneManager.numberOfCarsFollowing++;
 						imFollowing = true;
 				}
 		}
@@ -52,9 +52,10 @@ public class ResetTarget : MonoBehaviour
 			if (mainTarget != null	// if the main target exists
 			    && !imFollowing 
 			    && Vector3.Distance(mainTarget.gameObject.transform.position,gameObject.transform.position)<4
-			    && Vector3.Angle(transform.forward,mainTarget.position)<30)				// and this car is not already following the player
+			    && Vector3.Angle(transform.forward,mainTarget.position - transform.position)<30)				// and this car is not already following the player
 			{						
 				AiController.SetTarget (mainTarget);
+				MySceneManager.numberOfCarsFollowing++;
 				imFollowing = true;
 			}
 		}
