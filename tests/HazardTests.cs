@@ -232,7 +232,8 @@ public class HazardTests : EngineTest
         (script.XSpeed, script.YSpeed) = (2, 3);
         Host.Run(50);
         var offset = scroll.GetComponent<Renderer>().material.mainTextureOffset;
-        Assert.Equal((2f, 3f), (offset.x, offset.y), new Tolerance());
+        Assert.Equal(2, offset.x, 3);
+        Assert.Equal(3, offset.y, 3);
 
         var trailer = new GameObject("Trailer").AddComponent<trailerscrip>();
         trailer.root = trailer.gameObject.AddComponent<UIWidget>();
@@ -240,9 +241,4 @@ public class HazardTests : EngineTest
         Assert.Equal(0.01f, trailer.root.alpha);
     }
 
-    class Tolerance : System.Collections.Generic.IEqualityComparer<(float, float)>
-    {
-        public bool Equals((float, float) a, (float, float) b) => System.Math.Abs(a.Item1 - b.Item1) < 1e-3 && System.Math.Abs(a.Item2 - b.Item2) < 1e-3;
-        public int GetHashCode((float, float) v) => 0;
-    }
 }
