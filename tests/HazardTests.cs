@@ -240,5 +240,4 @@ public class HazardTests : EngineTest
         trailer.ButtonPressed();
         Assert.Equal(0.01f, trailer.root.alpha);
     }
-
 }
