@@ -174,15 +174,15 @@ namespace UnityEngine
                 doomed.Clear();
                 now.ForEach(Kill);
             }
-            invokes.RemoveAll(i => i.target.destroyed);
             if (pendingLevel is int level) {
                 pendingLevel = null;
                 foreach (var g in objects.Where(g => !g.kept && g.transform.parent == null).ToList()) Kill(g);
-                invokes.RemoveAll(i => i.target.destroyed);
                 Application.loadedLevel = level;
                 Application.loadedLevelName = BuildList[level];
                 SceneBuilder(BuildList[level]);
             }
+            // None run after their object is destroyed.
+            invokes.RemoveAll(i => i.target.destroyed);
         }
 
         // Runs OnDisable, then the object (with its children and components) is gone.
