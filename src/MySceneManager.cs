@@ -229,9 +229,9 @@ public class MySceneManager : MonoBehaviour
     public void RemoveEnemy()
     {
         _numberofEnemyCars--;
-        // Exactly zero ends the level; an extra removal that goes below zero would not trigger a
-        // win.
-        if (_numberofEnemyCars == 0) {
+        // Exactly zero ends a level still in play; an extra removal that goes below zero would not
+        // trigger a win.
+        if (_numberofEnemyCars == 0 && !isLevelOver) {
             isLevelOver = true;
             isLevelComplete = true;
             _Gui.LevelWon();

@@ -181,7 +181,7 @@ public class LevelTests : EngineTest
     }
 
     [Fact]
-    public void DeathLosesTheLevelEvenWhenTheTimerRunsOutAfter()
+    public void DeathLosesTheLevelEvenWhenTheTimerRunsOutOrTheLastEnemyGoesAfter()
     {
         PlayerPrefs.SetInt("PlayerPoints", 1000);
         Host.Load("Scene1");
@@ -190,7 +190,10 @@ public class LevelTests : EngineTest
         Host.Run();
         Ram(GameObject.Find("Enemy1"));
         Player.SendMessage("ApplyDamage", 100f);
+        Host.Run();
+        foreach (var enemy in new[] { "Enemy1", "Enemy2" }) GameObject.Find(enemy).SendMessage("ApplyDamage", 100f);
         Host.Run(60);
+        Assert.Equal(0, Only<MySceneManager>().GetNumberOfEnemys());
         Assert.Equal(new[] { "Level Failed" }, Drawn());
         Assert.False(Only<MySceneManager>().IsLevelComplete());
 
