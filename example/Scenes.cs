@@ -87,7 +87,7 @@ public static class Scenes
         car.transform.position = position;
         car.AddComponent<BoxCollider>();
         car.AddComponent<Rigidbody>();
-        car.AddComponent<AudioSource>();
+        car.AddComponent<AudioSource>().clip = Host.Clip("Crash", 1);
         return car;
     }
 

@@ -15,7 +15,7 @@ public class Explode : MonoBehaviour {
 	void OnCollisionEnter(Collision collision){
 		// Only a collision with a Player-tagged object sets it off; the mine then removes itself.
 		if(collision.gameObject.tag == "Player"){
-			audio.Play();
+			AudioSource.PlayClipAtPoint(audio.clip, transform.position);
 			Instantiate(explosion, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}

@@ -72,7 +72,7 @@ public class Health : MonoBehaviour
     // Destroys this object & spawns bits of rubble & explosion. Informs manager.
     void Explode()
     {
-        _audio.Play();
+        AudioSource.PlayClipAtPoint(_audio.clip, transform.position);
 
         // Rubble gathers around a point offset by 2 on x and y, while the force comes from the
         // car's centre.

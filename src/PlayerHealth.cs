@@ -41,7 +41,7 @@ public class PlayerHealth : MonoBehaviour
 
 		void Explode ()
 		{
-			_audio.Play ();
+			AudioSource.PlayClipAtPoint (_audio.clip, transform.position);
 				// Debris spawns offset by 2 on x and y from the car, while the explosion effect
 				// sits at the car itself.
 				Vector3 loc = new Vector3 (transform.position.x + 2, transform.position.y + 2, transform.position.z);

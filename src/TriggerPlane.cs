@@ -8,8 +8,8 @@ public class TriggerPlane : MonoBehaviour {
 
 		if (collision.gameObject.tag=="Player"){
 			Plane.SendPlane();
-			// Plays on this trigger's own AudioSource after the plane is sent.
-			audio.Play();
+			// Plays this trigger's clip on its own object, so removing the trigger does not cut it off.
+			AudioSource.PlayClipAtPoint(audio.clip, transform.position);
 
 			if (removeAfterHit){
 				Invoke ("DestroyTarget", 0.1f);

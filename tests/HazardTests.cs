@@ -38,7 +38,7 @@ public class HazardTests : EngineTest
     public void MineGoesOffOnlyUnderThePlayer()
     {
         var mine = new GameObject("Mine");
-        mine.AddComponent<AudioSource>();
+        mine.AddComponent<AudioSource>().clip = Host.Clip("Bang", 1);
         mine.AddComponent<Explode>().explosion = Host.Prefab("Boom");
         Host.Collide(mine, Body("Enemy", "Enemy", new Vector3()), new Vector3(), Vector3.up);
         Host.Run();
@@ -84,14 +84,14 @@ public class HazardTests : EngineTest
         var move = plane.AddComponent<MovePlane>();
         move.Car = Host.Prefab("DropCar");
         var trigger = new GameObject("PlaneTrigger");
-        trigger.AddComponent<AudioSource>();
+        trigger.AddComponent<AudioSource>().clip = Host.Clip("Siren", 2);
         trigger.AddComponent<TriggerPlane>().Plane = move;
         Host.Run();
         Host.Trigger(trigger, Body("Player", "Player", new Vector3()));
         Assert.Equal(new[] { "TriggerPlane" }, animator.triggers);
-        Assert.True(trigger.GetComponent<AudioSource>().isPlaying);
         Host.Run(10);
         Assert.False(trigger);
+        Assert.True(GameObject.Find("One shot audio").GetComponent<AudioSource>().isPlaying);
 
         plane.SendMessage("EnginePlay");
         Assert.True(plane.GetComponent<AudioSource>().isPlaying);

@@ -97,6 +97,7 @@ public class LevelTests : EngineTest
         Host.Run();
         Assert.Equal(new[] { "Level Failed" }, Drawn());
         Assert.False(player);
+        Assert.True(GameObject.Find("One shot audio").GetComponent<AudioSource>().isPlaying);
         Assert.True(GameObject.Find("Explosion(Clone)"));
         Assert.True(GameObject.Find("Debris(Clone)"));
         Assert.True(GameObject.Find("Wheel(Clone)"));

@@ -53,11 +53,27 @@ namespace UnityEngine
         public void AddForceAtPosition(Vector3 force, Vector3 position) => velocity = velocity + force;
     }
 
+    public sealed class AudioClip : Object
+    {
+        public float length { get; internal set; }
+    }
+
     public class AudioSource : Behaviour
     {
+        public AudioClip clip;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
         public void Stop() => isPlaying = false;
+
+        // Plays on a new object of its own at the point, which is destroyed when the clip ends.
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            var shot = new GameObject("One shot audio").AddComponent<AudioSource>();
+            shot.transform.position = position;
+            shot.clip = clip;
+            shot.Play();
+            Destroy(shot.gameObject, clip.length);
+        }
     }
 
     public class Animator : Behaviour

@@ -27,6 +27,7 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> doomed = new List<Object>();
+        internal static readonly List<(Object target, float at)> later = new List<(Object, float)>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<DrawnButton> buttons = new List<DrawnButton>();
         internal static readonly List<string> log = new List<string>();
@@ -44,6 +45,7 @@ namespace UnityEngine
         {
             foreach (var g in objects.ToList()) Kill(g);
             doomed.Clear();
+            later.Clear();
             invokes.Clear();
             buttons.Clear();
             log.Clear();
@@ -81,6 +83,9 @@ namespace UnityEngine
 
         // Presses the mouse in the next frame at a point in GUI pixels (from the top left).
         public static void Click(float x, float y) => nextClick = new Vector3(x, y);
+
+        // A blank sound of the given length, standing in for the game's audio.
+        public static AudioClip Clip(string name, float length) => new AudioClip { name = name, length = length };
 
         // Clicks the middle of the first button drawn with this text, and runs that frame.
         public static void Click(string text)
@@ -169,6 +174,8 @@ namespace UnityEngine
 
         static void EndOfFrame()
         {
+            doomed.AddRange(later.Where(d => d.at <= Time.time).Select(d => d.target));
+            later.RemoveAll(d => d.at <= Time.time);
             while (doomed.Count > 0) {
                 var now = doomed.ToList();
                 doomed.Clear();

@@ -49,6 +49,9 @@ namespace UnityEngine
             if (obj) Host.doomed.Add(obj);
         }
 
+        // Takes effect at the end of the first frame that ends t seconds of game time from now or later.
+        public static void Destroy(Object obj, float t) => Host.later.Add((obj, Time.time + t));
+
         public static void DontDestroyOnLoad(Object target)
         {
             (target as GameObject ?? ((Component)target).gameObject).kept = true;
