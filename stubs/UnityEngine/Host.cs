@@ -84,9 +84,6 @@ namespace UnityEngine
         // Presses the mouse in the next frame at a point in GUI pixels (from the top left).
         public static void Click(float x, float y) => nextClick = new Vector3(x, y);
 
-        // A blank sound of the given length, standing in for the game's audio.
-        public static AudioClip Clip(string name, float length) => new AudioClip { name = name, length = length };
-
         // Clicks the middle of the first button drawn with this text, and runs that frame.
         public static void Click(string text)
         {
@@ -102,6 +99,9 @@ namespace UnityEngine
             objects.Remove(prefab);
             return prefab;
         }
+
+        // A blank sound of the given length, standing in for the game's audio.
+        public static AudioClip Clip(string name, float length) => new AudioClip { name = name, length = length };
 
         public static void Trigger(GameObject target, GameObject other) =>
             target.SendMessage("OnTriggerEnter", other.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
