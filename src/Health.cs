@@ -28,7 +28,7 @@ public class Health : MonoBehaviour
     // The scene Manager (to add enemies & set global settings)
     private MySceneManager _sceneManager;
 
-    private ScoreManager _scoreManger;
+    private ScoreManager _scoreManager;
 
     // Settings for explosion
     public float force = 1;
@@ -39,7 +39,7 @@ public class Health : MonoBehaviour
     void Start()
     {
         _sceneManager = FindObjectOfType<MySceneManager>();
-        _scoreManger = FindObjectOfType<ScoreManager>();
+        _scoreManager = FindObjectOfType<ScoreManager>();
 
         // Values are copied once from the scene manager, so later changes to it do not affect this
         // enemy.
@@ -80,12 +80,12 @@ public class Health : MonoBehaviour
 
         Instantiate(explosion, transform.position, Quaternion.identity);
 
-        foreach (Rigidbody cropped in bits) {
+        foreach (Rigidbody bit in bits) {
             // Apply rotation to make them uneven
-            cropped.rotation = Random.rotation;
-            cropped.transform.position = pos + Random.insideUnitSphere * originRadius;
+            bit.rotation = Random.rotation;
+            bit.transform.position = pos + Random.insideUnitSphere * originRadius;
             // Apply some explosion force
-            cropped.AddExplosionForce(force, transform.position, explosionRadius);
+            bit.AddExplosionForce(force, transform.position, explosionRadius);
         }
 
 
@@ -122,20 +122,20 @@ public class Health : MonoBehaviour
 
             switch (PlayerPrefs.GetInt("ScoreBoost")) {
                 case 0:
-                    _scoreManger.AddScore(50);
-                    _scoreManger.AddPoints(50);
+                    _scoreManager.AddScore(50);
+                    _scoreManager.AddPoints(50);
                     break;
                 case 1:
-                    _scoreManger.AddScore(100);
-                    _scoreManger.AddPoints(100);
+                    _scoreManager.AddScore(100);
+                    _scoreManager.AddPoints(100);
                     break;
                 case 2:
-                    _scoreManger.AddScore(150);
-                    _scoreManger.AddPoints(150);
+                    _scoreManager.AddScore(150);
+                    _scoreManager.AddPoints(150);
                     break;
                 case 3:
-                    _scoreManger.AddScore(200);
-                    _scoreManger.AddPoints(200);
+                    _scoreManager.AddScore(200);
+                    _scoreManager.AddPoints(200);
 
                     break;
 

@@ -151,24 +151,24 @@ public class MainMeunScene : MonoBehaviour
         for (int i = 0; i < numberOfButtons; i++)
         {
 
-            float a = i + 1;
+            float level = i + 1;
 
-            string currentLevelName = "Level " + a;
+            string currentLevelName = "Level " + level;
 
             // Levels 7 and 12 are labelled Bonus but still load Scene7 and Scene12.
-            if (a == 7 || a == 12)
+            if (level == 7 || level == 12)
             {
                 currentLevelName = "Bonus";
             }
 
             // Assigns GUI.enabled and tests it: a level opens if its own or the previous scene
             // flag is 1.
-            if (GUI.enabled = (PlayerPrefs.GetInt("Scene" + a) == 1) || (PlayerPrefs.GetInt("Scene" + i) == 1))
+            if (GUI.enabled = (PlayerPrefs.GetInt("Scene" + level) == 1) || (PlayerPrefs.GetInt("Scene" + i) == 1))
             {
                 GUI.skin = _button;
                 if (GUI.Button(menuRect[i], currentLevelName))
                 {
-                    Application.LoadLevel("Scene" + a);
+                    Application.LoadLevel("Scene" + level);
                 }
             }
             else

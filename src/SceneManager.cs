@@ -6,12 +6,12 @@ public class SceneManager : MonoBehaviour {
     /// Static, so the values outlive scene loads; 0 and null until SetLastScene runs.
     /// </summary>
     static int currentScene = 0;
-    static string currrentSceneName;
+    static string currentSceneName;
 
     public static void SetLastScene(string sceneName, int scene)
     {
         currentScene = scene;
-        currrentSceneName = sceneName;
+        currentSceneName = sceneName;
     }
 
     public static int GetLastScene()
@@ -21,6 +21,6 @@ public class SceneManager : MonoBehaviour {
 
     public static string GetLastSceneName()
     {
-        return currrentSceneName;
+        return currentSceneName;
     }
 }

@@ -24,13 +24,13 @@ public class ShopItem : MonoBehaviour{
 	}
 	public void BuyItem(){
 		// The saved tier count for this item runs from 0 to 3; at 3 nothing more can be bought.
-		int Value = PlayerPrefs.GetInt(ItemString,0);
+		int tier = PlayerPrefs.GetInt(ItemString,0);
 
 
-		if (Value < 3){
+		if (tier < 3){
 		// Price depends on the tier being bought: 2500, then 5000, then 10000.
-		if(HasMoney(Value))
-		switch(Value){
+		if(HasMoney(tier))
+		switch(tier){
 		case 0:
 
 			RemovePoints(price1);
@@ -55,9 +55,9 @@ public class ShopItem : MonoBehaviour{
 	/// <summary>
 	/// Reads points straight from PlayerPrefs, so they must be saved before the shop opens.
 	/// </summary>
-	bool HasMoney(int Value){
+	bool HasMoney(int tier){
 
-			switch (Value)
+			switch (tier)
 			{
 			case 0:
 				if (PlayerPrefs.GetInt("PlayerPoints",0) >= price1){
@@ -96,9 +96,9 @@ public class ShopItem : MonoBehaviour{
 	}
 
 	public void DisplaySetUp(){
-		int Value = PlayerPrefs.GetInt(ItemString,0);
+		int tier = PlayerPrefs.GetInt(ItemString,0);
 
-		switch(Value){
+		switch(tier){
 		case 0:
 
 			Tier1.color = Color.gray;

@@ -44,32 +44,32 @@ public class StoreManager : MonoBehaviour
             // Font size follows button height, so text scales with the screen.
             _buttonMain.button.fontSize = (int)(buttonHeight / 3);
 
-            // Despite its name, row counts columns 0 to 3; four buttons fill one line before
+            // The column runs from 0 to 3; four buttons fill one line before
             // moving down.
-            float row = 0;
+            float column = 0;
 
         for (int i = 0; i < numberOfButtons; i++)
         {
             //First Column
-            if (row == 0)
+            if (column == 0)
             {
                 screenPosX = 0;
             }
 
             //Second 
-            if (row == 1)
+            if (column == 1)
             {
                 screenPosX = buttonWidth + padding;
             }
 
             //Thrid
-            if (row == 2)
+            if (column == 2)
             {
                 screenPosX = (buttonWidth + padding) * 2;
             }
 
             //Fourth
-            if (row == 3)
+            if (column == 3)
             {
                 screenPosX = (buttonWidth + padding) * 3;
             }
@@ -78,16 +78,16 @@ public class StoreManager : MonoBehaviour
             // layout at indices 0 to 23.
             menuRect.Add(new Rect(screenPosX, verticalPadding, buttonWidth, buttonHeight));
 
-            if (row == 3)
+            if (column == 3)
             {
-                row = 0;
+                column = 0;
                 // Example: 71 px buttons with 20 px padding put each new line 91 px below the
                 // last.
                 verticalPadding += buttonHeight + padding;
             }
             else
             {
-                row++;
+                column++;
             }
 
         }

@@ -7,18 +7,18 @@ public class VictoryScreenSwich : MonoBehaviour {
 	public AutoCam cam;
 	public int timescale;
 	
-	private float timehod;
+	private float lastSwitchTime;
 	private int car=0;
 	
 	void Start () {
-		timehod = Time.time;
+		lastSwitchTime = Time.time;
 	}
 	
 
 	
 	void Update () {
 		// Switches cars every timescale seconds.
-		if (timehod+timescale < Time.time){
+		if (lastSwitchTime+timescale < Time.time){
 			
 			car++;
 			
@@ -28,7 +28,7 @@ public class VictoryScreenSwich : MonoBehaviour {
 			}
 			
 			cam.SetTarget(Cars[car]);
-			timehod = Time.time;
+			lastSwitchTime = Time.time;
 		}
 		
 		
