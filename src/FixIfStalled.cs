@@ -18,7 +18,7 @@ public class FixIfStalled : MonoBehaviour {
 		if(PlayerPrefs.GetInt("FlipTime")==3)
 			waitTime=2;
 		lastOkTime = Time.time;
-		fixCar = FindObjectOfType(typeof(CarSelfRighting)) as CarSelfRighting;
+		fixCar = FindObjectOfType<CarSelfRighting>();
 		Button=GameObject.Find("RightCar");
 		EventDelegate.Add(Button.GetComponent<UIEventTrigger>().onPress, fixCar.RightCar);
 		Button.SetActive(false);

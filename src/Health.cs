@@ -115,10 +115,7 @@ public class Health : MonoBehaviour
             // as barrels.
             _health -= _damage;
 
-            Quaternion otherRotater = other.gameObject.transform.localRotation;
-            Vector3 otherPos = other.gameObject.transform.position;
-
-            Instantiate(smallExplosion, otherPos, otherRotater);
+            Instantiate(smallExplosion, other.gameObject.transform.position, other.gameObject.transform.localRotation);
 
             switch (PlayerPrefs.GetInt("ScoreBoost")) {
                 case 0:

@@ -67,9 +67,7 @@ public class PlayerHealth : MonoBehaviour
 		// Only objects tagged Enemy or Dropcar do damage; each entry costs PlayerDamage from the
 		// scene manager.
 		if (other.gameObject.tag == "Enemy" || other.gameObject.tag == "Dropcar") {
-						var dir = other.gameObject.transform.localRotation;
-						var p = other.gameObject.transform.position;
-						Instantiate (flare, p, dir);
+						Instantiate (flare, other.gameObject.transform.position, other.gameObject.transform.localRotation);
 						ApplyDamage (_playerDamage);
 				}
 		}

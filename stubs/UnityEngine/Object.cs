@@ -57,10 +57,8 @@ namespace UnityEngine
             (target as GameObject ?? ((Component)target).gameObject).kept = true;
         }
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-
-        public static Object FindObjectOfType(Type type) =>
-            Host.Live().SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
+        public static T FindObjectOfType<T>() where T : Object =>
+            Host.Live().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
