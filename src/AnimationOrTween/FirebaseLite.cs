@@ -30,17 +30,11 @@ public enum APIMode {
     /// Dev/Sandbox playground for development and testing.
     /// </summary>
     Sandbox,
-    /// <summary>
-    /// Dev sits beside Sandbox and has no comment of its own.
-    /// </summary>
     Dev,
     /// <summary>
     /// Public testing environment
     /// </summary>
     Alpha,
-    /// <summary>
-    /// Beta sits beside Alpha and has no comment of its own.
-    /// </summary>
     Beta,
     /// <summary>
     /// Live, production environment
